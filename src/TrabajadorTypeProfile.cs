@@ -111,9 +111,8 @@ namespace Ralrolio.Evolution.Services.Infraestructure.Adapter.Profile
                 .ForMember(x => x.Descripcion, x => x.MapFrom(src => src.Descripcion));
         }
         /// <summary>
-        /// Only a non-null FormaDePago whose underlying integer value is 0 maps to Metalico. Null
-        /// and every other value map to Banco, so a missing payment method is reported as a bank
-        /// payment.
+        /// Only a FormaDePago of Metalico maps to Metalico. Null and every other value map to Banco,
+        /// so a missing payment method is reported as a bank payment.
         /// </summary>
         private void CreateFormasPagoTypeMap()
         {
@@ -121,7 +120,7 @@ namespace Ralrolio.Evolution.Services.Infraestructure.Adapter.Profile
                 .ForMember(x => x.Id, x => x.MapFrom(src => src.Id))
                 .ForMember(x => x.CuentaPagoCentro, x => x.MapFrom(src => src.CuentaPagoCentro))
                 .ForMember(x => x.CuentasTrabajador, x => x.MapFrom(src => src.DatosCCCPago))
-                .ForMember(x => x.FormaPago, x => x.MapFrom(src => src.FormaDePago != null && (int)src.FormaDePago.Value == 0 ? FormaPagoEnumType.Metalico : FormaPagoEnumType.Banco));
+                .ForMember(x => x.FormaPago, x => x.MapFrom(src => src.FormaDePago != null && src.FormaDePago.Value == Evolution.Laboral.Domain.Entities.Trabajadores.Parametros.TipoFormaPago.Metalico ? FormaPagoEnumType.Metalico : FormaPagoEnumType.Banco));
         }
         /// <summary>
         /// Only CodigoCuenta is configured explicitly and it is taken from the IBAN field. Other
